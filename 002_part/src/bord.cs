@@ -3,6 +3,8 @@ using UnityEngine;
 public partial class bord : MonoBehaviour {
 
    Camera cam;
+	// Set in the inspector: 1 pins bottom-left, 2 bottom-right.
+	public int type;
 
 	// Use this for initialization
 	public void Start () {
