@@ -1,7 +1,6 @@
 // The start: does the engine's part. It builds one scene from the project's components, sends them the
 // engine's messages and prints what they did.
 using System;
-using System.Linq;
 using UnityEngine;
 
 Screen.width = 800;
@@ -51,7 +50,7 @@ foreach (EasyJoystick stick in sticks)
 
 void Frames()
 {
-	foreach (int frame in Enumerable.Range(0, 3))
+	for (int frame = 0; frame < 3; frame++)
 	{
 		camera.SendMessage("LateUpdate");
 		Console.WriteLine($"camera at {camera.transform.position}, angles {camera.transform.eulerAngles}");
