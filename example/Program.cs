@@ -1,4 +1,4 @@
-// The start: does the engine's part. It builds one scene from the project's components, sends them the
+// Does the engine's part for the scripts: builds one scene from the project's components, sends them the
 // engine's messages and prints what they did.
 using System;
 using UnityEngine;
